@@ -63,7 +63,7 @@ namespace KangarooSolver.Goals
             var d1 = LBVec - (LBVec * LAUnit) * LAUnit;
             Move[2] = 0.25 * d1;
             Move[3] = -Move[2];
-            Move[0] = Move[1] = Move[2];
+            Move[0] = Move[1] = Vector3d.Zero;
           }
 
           else
@@ -71,7 +71,7 @@ namespace KangarooSolver.Goals
             var d2 = LAVec - (LAVec * LBUnit) * LBUnit;
             Move[0] = 0.25 * d2;
             Move[1] = -Move[0];
-            Move[3] = Move[2] = Move[0];
+            Move[3] = Move[2] = Vector3d.Zero;
           }
         }
 

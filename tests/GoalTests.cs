@@ -33,7 +33,7 @@ public class GoalTests
   {
     var move = Moves(Origin, new Point3d(2, 0, 0), new Point3d(0, 1, 0), new Point3d(1, 0, 0));
     var across = new Vector3d(0, -0.25, 0);
-    Assert.Equal(new[] { across, across, across, -across }, move);
+    Assert.Equal(new[] { default, default, across, -across }, move);
   }
 
   [Fact]
