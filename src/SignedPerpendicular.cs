@@ -60,16 +60,16 @@ namespace KangarooSolver.Goals
         {
           if (LALength > LBLength)
           {
-            var d1 = LBVec - (LBVec * LAUnit) * LAUnit;
-            Move[2] = 0.25 * d1;
+            var across = LBVec - (LBVec * LAUnit) * LAUnit;
+            Move[2] = 0.25 * across;
             Move[3] = -Move[2];
             Move[0] = Move[1] = Vector3d.Zero;
           }
 
           else
           {
-            var d2 = LAVec - (LAVec * LBUnit) * LBUnit;
-            Move[0] = 0.25 * d2;
+            var across = LAVec - (LAVec * LBUnit) * LBUnit;
+            Move[0] = 0.25 * across;
             Move[1] = -Move[0];
             Move[3] = Move[2] = Vector3d.Zero;
           }
@@ -85,15 +85,15 @@ namespace KangarooSolver.Goals
         else
         {
           // Target places B's start along normal × A, scaled down when B is longer.
-          var d0 = 0.25 * (pos[2] + signumProj * signumVec - pos[3]);
-          if (LBLength > LALength) d0 *= LALength / LBLength;
+          var moveB = 0.25 * (pos[2] + signumProj * signumVec - pos[3]);
+          if (LBLength > LALength) moveB *= LALength / LBLength;
           var bisector = LAUnit + LBUnit;
           bisector.Unitize();
-          // Reflects d0 through the bisector of the two unit directions, giving A the mirrored
+          // Reflects moveB through the bisector of the two unit directions, giving A the mirrored
           // move.
-          var d2 = d0 - 2 * (d0 - bisector * (bisector * d0));
-          Move[3] = d0;
-          Move[1] = d2;
+          var moveA = moveB - 2 * (moveB - bisector * (bisector * moveB));
+          Move[3] = moveB;
+          Move[1] = moveA;
           Move[0] = -Move[1];
           Move[2] = -Move[3];
         }
