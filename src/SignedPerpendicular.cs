@@ -84,7 +84,7 @@ namespace KangarooSolver.Goals
 
         else
         {
-          // Target places B's start along normal × A, scaled down when B is longer.
+          // Target places B's end along normal × A, scaled down when B is longer.
           var moveB = 0.25 * (pos[2] + signumProj * signumVec - pos[3]);
           if (LBLength > LALength) moveB *= LALength / LBLength;
           var bisector = LAUnit + LBUnit;
